@@ -211,11 +211,6 @@ namespace UnityEngine
                 invokes.Remove(due);
                 due.owner.Call(due.method);
             }
-            foreach (var coroutine in coroutines.ToList())
-            {
-                if (!coroutines.Contains(coroutine)) continue;
-                if (!coroutine.owner.gameObject.activeInHierarchy || !Step(coroutine.routine)) coroutines.Remove(coroutine);
-            }
             foreach (var load in loads.ToList())
             {
                 if (load.progress < 0.9f)
@@ -228,6 +223,11 @@ namespace UnityEngine
                 LoadedScene = load.sceneName;
                 sceneLoaded?.Invoke(load.sceneName);
                 return;
+            }
+            foreach (var coroutine in coroutines.ToList())
+            {
+                if (!coroutines.Contains(coroutine)) continue;
+                if (!coroutine.owner.gameObject.activeInHierarchy || !Step(coroutine.routine)) coroutines.Remove(coroutine);
             }
         }
 
