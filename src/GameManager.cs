@@ -903,7 +903,7 @@ public class GameManager : MonoBehaviour {
 
 	public void WantToGoYesBtn()
 	{
-		PizzaInHand.SetActive(false);
+		PizzainHand.SetActive(false);
 		RiceInHand.SetActive(false);
 		PastaInHand.SetActive(false);
 
