@@ -88,7 +88,7 @@ public static class Scenes
             string name = Renamed.TryGetValue(field.Name, out var other) ? other : field.Name;
             if (field.FieldType == typeof(GameObject))
             {
-                field.SetValue(game, MakeGameObject(name, game));
+                field.SetValue(game, MakeGameObject(name));
             }
             else if (typeof(Behaviour).IsAssignableFrom(field.FieldType) && field.FieldType != typeof(Animator))
             {
@@ -134,7 +134,7 @@ public static class Scenes
 
         foreach (var name in new[] { "PastaReady", "RiceReady", "door", "TruckDoor", "Shop", "wapis" })
         {
-            MakeGameObject(name, game);
+            MakeGameObject(name);
         }
 
         game.TimerCanvas.AddComponent<TimerChecker>().Timertxt = Make("Timertxt", game.TimerCanvas.transform, true).AddComponent<Text>();
@@ -145,12 +145,11 @@ public static class Scenes
     }
 
     /// <summary>A plain object for a GameManager field or a named station, with what the scripts reach on it.</summary>
-    static GameObject MakeGameObject(string name, GameManager game)
+    static GameObject MakeGameObject(string name)
     {
-        var made = Find(name) ?? Make(name, active: Shown.Contains(name), children: Stations.Contains(name) ? 4 : ChildCounts.GetValueOrDefault(name));
-        if (Stations.Contains(name) && made.GetComponent<Collider>() == null) made.AddComponent<Collider>();
-        if (name == "Player") made.AddComponent<Collider>();
-        if (Animated.Contains(name) && made.GetComponent<Animator>() == null) made.AddComponent<Animator>();
+        var made = Make(name, active: Shown.Contains(name), children: Stations.Contains(name) ? 4 : ChildCounts.GetValueOrDefault(name));
+        if (Stations.Contains(name) || name == "Player") made.AddComponent<Collider>();
+        if (Animated.Contains(name)) made.AddComponent<Animator>();
         return made;
     }
 

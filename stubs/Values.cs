@@ -33,8 +33,6 @@ namespace UnityEngine
                 return length == 0 ? this : new Vector3(x / length, y / length, z / length);
             }
         }
-
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
     public struct Quaternion
