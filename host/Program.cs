@@ -68,6 +68,7 @@ public static class Program
                 return;
             }
             if (!target.activeInHierarchy) Console.WriteLine(words[1] + " is hidden; the engine delivers nothing to it");
+            if (other != null && !other.activeInHierarchy) Console.WriteLine(words[2] + " is hidden; the engine delivers no hit from it");
             if (other != null) Scenes.Touch(target, other);
             else target.SendMessage(words[2], words.Length == 4 ? Argument(words[3]) : null);
             Engine.Run(1f / Engine.FramesPerSecond);

@@ -25,7 +25,6 @@ public static class Scenes
         "TruckDoor", "Shop", "Pizza", "OlivePoint", "BoilChicken", "Bottel", "BottelPoint", "PizzaMaking", "BakePizza", "BakePoint",
         "Rice", "VegPoint", "SaltPoint", "RiceBottel", "RiceBottelPoint", "dhkan", "DhaknaPoint", "PastaBoilChicken", "pasta",
         "PastaBottel", "PastaBottelPoint", "salt", "PastaSaltPoint", "tast", "PizzaReady", "PastaReady", "RiceReady", "door",
-        "food", "wapis",
     };
 
     static readonly HashSet<string> Animated = new HashSet<string> { "Player", "Veg", "Oven", "TruckChef", "TipPanel", "StockPanel", "Stash", "door" };
@@ -34,7 +33,7 @@ public static class Scenes
     static readonly HashSet<string> Shown = new HashSet<string>
     {
         "Pizza", "Rice", "pasta", "Player", "Truck", "TimerCanvas", "RunBtn", "FreecashBtn", "Enevirnment", "PlayerCam",
-        "Shop", "TruckDoor", "door", "food", "wapis",
+        "Shop", "TruckDoor", "door", "Stash", "TipPanel", "PastaReady", "RiceReady",
     };
 
     /// <summary>UI elements that start hidden; the others start shown.</summary>
@@ -51,17 +50,24 @@ public static class Scenes
         return true;
     }
 
-    /// <summary>The first object of that name, depth first from the roots; null if none.</summary>
-    public static GameObject Find(string name) => Engine.Roots.Select(root => Find(root.transform, name)).FirstOrDefault(found => found != null);
-
-    static GameObject Find(Transform at, string name)
+    /// <summary>Of the objects of that name, depth first from the roots, the first shown one, else the first; null if none.</summary>
+    public static GameObject Find(string name)
     {
-        if (at.gameObject.name == name) return at.gameObject;
-        return Enumerable.Range(0, at.childCount).Select(i => Find(at.GetChild(i), name)).FirstOrDefault(found => found != null);
+        var found = Engine.Roots.SelectMany(root => Named(root.transform, name)).ToList();
+        return found.FirstOrDefault(named => named.activeInHierarchy) ?? found.FirstOrDefault();
     }
 
-    /// <summary>A trigger hit: the object's scripts get OnTriggerEnter with the other's collider.</summary>
-    public static void Touch(GameObject target, GameObject other) => target.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
+    static IEnumerable<GameObject> Named(Transform at, string name)
+    {
+        var below = Enumerable.Range(0, at.childCount).SelectMany(i => Named(at.GetChild(i), name));
+        return at.gameObject.name == name ? below.Prepend(at.gameObject) : below;
+    }
+
+    /// <summary>A trigger hit: the object's scripts get OnTriggerEnter with the other's collider; a hidden other causes none.</summary>
+    public static void Touch(GameObject target, GameObject other)
+    {
+        if (other.activeInHierarchy) target.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
+    }
 
     static GameObject Make(string name, Transform parent = null, bool active = false, int children = 0)
     {
@@ -82,11 +88,12 @@ public static class Scenes
         var cutscene = Make("StartCutscene");
         holder.AddComponent<TimelineController>().timelines = new[] { cutscene };
 
-        // One loop over the public fields fills them, as the engine does from the scene file.
+        // One loop over the public fields fills them, as the engine does from the scene file. The food
+        // triggers are the sale points' children, so the unread `food` field stays empty.
         foreach (var field in typeof(GameManager).GetFields().Where(f => !f.IsStatic))
         {
             string name = Renamed.TryGetValue(field.Name, out var other) ? other : field.Name;
-            if (field.FieldType == typeof(GameObject))
+            if (field.FieldType == typeof(GameObject) && name != "food")
             {
                 field.SetValue(game, MakeGameObject(name));
             }
@@ -118,6 +125,14 @@ public static class Scenes
             {
                 game.SalePointsOye[i].transform.GetChild(c).position = new Vector3(100 * (i + 1), 0, c);
             }
+            // Child 8 is the visitors' "food" trigger, out for the first visitor; child 9 the "wapis" trigger.
+            foreach (var (child, name) in new[] { (8, "food"), (9, "wapis") })
+            {
+                var trigger = game.SalePointsOye[i].transform.GetChild(child).gameObject;
+                trigger.name = name;
+                trigger.AddComponent<Collider>();
+                trigger.SetActive(child == 8);
+            }
         }
 
         var counterItems = Enumerable.Range(0, 3).Select(i => Make("CounterItem" + i)).ToArray();
@@ -132,7 +147,7 @@ public static class Scenes
             Make(i.ToString(), game.Ingrediants.transform).transform.position = new Vector3(i, 10, 0);
         }
 
-        foreach (var name in new[] { "PastaReady", "RiceReady", "door", "TruckDoor", "Shop", "wapis" })
+        foreach (var name in new[] { "PastaReady", "RiceReady", "door", "TruckDoor", "Shop" })
         {
             MakeGameObject(name);
         }

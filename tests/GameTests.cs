@@ -250,11 +250,32 @@ public class GameTests : SceneTest
         Assert.True(Anim("Visitor0", "walk"));
         Assert.Same(SalePoint.GetChild(9), visitor.GetComponent<AICharacterControl>().target);
 
+        Assert.True(Shown("wapis"));
         Touch("Visitor0", "wapis");
+        Assert.False(SalePoint.GetChild(9).gameObject.activeSelf);
         var next = Game.ParkRandomPPl[TruckConditioner.instance.randomnbr];
         Assert.True(next.activeSelf);
         Assert.Same(SalePoint.GetChild(8), next.GetComponent<AICharacterControl>().target);
         Assert.True(SalePoint.GetChild(8).gameObject.activeSelf);
+
+        // The next visitor walks into the food trigger that was shown again and is served.
+        Touch(next.name, "food");
+        thing = next.GetComponent<AIConditioner>().thing;
+        Assert.True(Shown("PizzaSellBtn"));
+        Click("Sell" + Dishes[thing]);
+        Assert.Equal(200, PlayerPrefs.GetInt("cash"));
+        Wait(1.5f);
+        Assert.True(SalePoint.GetChild(9).gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void HiddenTriggerCausesNoHit()
+    {
+        Start();
+        GoOut();
+        Touch("Visitor0", "wapis");
+        Assert.True(Shown("Visitor0"));
+        Assert.Null(Find("Visitor0").GetComponent<AICharacterControl>().target);
     }
 
     [Fact]
