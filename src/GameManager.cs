@@ -1104,7 +1104,7 @@ public class GameManager : MonoBehaviour {
 			ActionBtn.SetActive(false);
 			VegitablePoint.transform.GetChild(0).gameObject.SetActive(true);
 			VegitablePoint.transform.GetChild(1).gameObject.SetActive(false);
-			Player.transform.SetPositionAndRotation(OlivePoint_.transform.position, OlivePoint_.transform.rotation);
+			Player.transform.SetPositionAndRotation(VegitablePoint.transform.position, VegitablePoint.transform.rotation);
 			CuttingSlider.gameObject.SetActive(true);
 			PLayerCntOff();
 			PlayerCam.SetActive(false);
@@ -1307,7 +1307,7 @@ public class GameManager : MonoBehaviour {
 				PizzaReady.transform.GetChild(0).gameObject.SetActive(true);
 				StartObjective.text = " Sell all items now !";
 			}
-			StockPanel.GetComponent<Animator>().SetBool("up", false);
+			StockPanel.GetComponent<Animator>().SetBool("up", true);
 			Invoke("stockOff", 3);
 
 		}
@@ -2490,8 +2490,8 @@ public class GameManager : MonoBehaviour {
 	}
 	/// <summary>
 	/// Despite the name, this takes r away from the saved cash a few units per frame, so the
-	/// counter visibly ticks down. It reads "cash" once at the start and then writes its own
-	/// running total back every frame. Example: r = 15 takes 5, then 5, then 1 five times, so cash
+	/// counter visibly ticks down. It reads the saved "cash" again before each step, so cash added
+	/// or taken meanwhile is kept. Example: r = 15 takes 5, then 5, then 1 five times, so cash
 	/// drops by 15 over 7 frames.
 	/// </summary>
 	IEnumerator addCash(int r)
@@ -2505,6 +2505,7 @@ public class GameManager : MonoBehaviour {
 			// Yielding before the first step means nothing is deducted in the frame of the
 			// purchase. The buy button has already passed its cash check by then.
 			yield return null;
+			PlayerCash = PlayerPrefs.GetInt("cash");
 			// Steps of 5 happen only while more than 5 remain. The last 5 units or fewer always go
 			// one per frame, so r lands exactly on 0 and never below.
 			if (r > 5)
