@@ -87,7 +87,7 @@ public class TimerChecker : MonoBehaviour
         // For 3725 seconds this shows "1:2:5"; the fields are not zero-padded and hours wrap at
         // 24.
         string minutes = ((((int)timeTaken) % 3600) / 60).ToString("f0");
-        string seconds = (timeTaken % 60).ToString("f0");
+        string seconds = (((int)timeTaken) % 60).ToString("f0");
         string hours = ((int)timeTaken / 3600 % 24).ToString("f0");
         Timertxt.text =  hours + ":" + minutes + ":" + seconds;
     }
@@ -100,7 +100,9 @@ public class TimerChecker : MonoBehaviour
     {
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
-            // Clearing the saved time restarts the full countdown on the next enable.
+            // Clearing the saved time restarts the full countdown on the next enable. Done stops
+            // Update from saving the old remaining time again, and hides the timer.
+            Done = true;
             PlayerPrefs.SetInt("TimerDone", 0);
             PlayerPrefs.SetFloat("RemaningTime", 0);
             PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash") + 300);

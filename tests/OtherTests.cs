@@ -14,7 +14,7 @@ public class OtherTests : SceneTest
         Start();
         Assert.Equal(1, PlayerPrefs.GetInt("TimerDone"));
         Wait(61);
-        Assert.Equal("0:1:59", Label("Timertxt"));
+        Assert.Equal("0:1:58", Label("Timertxt"));
         Assert.Equal(119, PlayerPrefs.GetFloat("RemaningTime"), 0);
         var saved = DateTime.FromBinary(long.Parse(PlayerPrefs.GetString("Timer"), CultureInfo.InvariantCulture));
         Assert.InRange((DateTime.Now - saved).TotalSeconds, 0, 5);
@@ -55,6 +55,13 @@ public class OtherTests : SceneTest
         Assert.Equal(650, PlayerPrefs.GetInt("cash"));
         Assert.Equal("650$", Label("CashText"));
         Assert.Equal(0, PlayerPrefs.GetInt("TimerDone"));
+
+        // Claimed while counting: the saved time stays cleared and the next start counts afresh.
+        Wait(1);
+        Assert.Equal(0, PlayerPrefs.GetFloat("RemaningTime"));
+        Assert.False(Shown("TimerCanvas"));
+        Start();
+        Assert.Equal(180, Timer.remaningTime, 0);
     }
 
     [Fact]
