@@ -974,20 +974,20 @@ public class GameManager : MonoBehaviour {
 		// col is kept after this call. cutting_ and Notcutting_ read it, so they assume this
 		// method has run at least once.
 		col = Player.GetComponent<PlayerConditioner>().ColOye.gameObject;
-		if (col.gameObject.name == "TruckDoor")
+		if (col.name == "TruckDoor")
 		{
 			WantToGoPanel.SetActive(true);
 		}
-		else if (col.gameObject.name == "Shop")
+		else if (col.name == "Shop")
 		{
 			ShopPanel.SetActive(true);
 		}
-		else if (col.gameObject.name == "Pizza")
+		else if (col.name == "Pizza")
 		{
 			PizzaPoint();
 			sellItemsBtn.SetActive(false);
 		}
-		else if (col.gameObject.name == "OlivePoint")
+		else if (col.name == "OlivePoint")
 		{
 			OlivePoint_.GetComponent<Collider>().enabled = false;
 			ActionBtn.SetActive(false);
@@ -1001,7 +1001,7 @@ public class GameManager : MonoBehaviour {
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
 			Invoke("tipoff", 3);
 		}
-		else if (col.gameObject.name == "BoilChicken")
+		else if (col.name == "BoilChicken")
 		{
 			BoilChicken.GetComponent<Collider>().enabled = false;
 			ActionBtn.SetActive(false);
@@ -1018,7 +1018,7 @@ public class GameManager : MonoBehaviour {
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
 			Invoke("tipoff", 3);
 		}
-		else if (col.gameObject.name == "Bottel")
+		else if (col.name == "Bottel")
 		{
 			Player.GetComponent<Animator>().SetBool("Interact", true);
 			Invoke(nameof(UseItem), 1);
@@ -1029,13 +1029,13 @@ public class GameManager : MonoBehaviour {
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
 			Invoke("tipoff", 3);
 		}
-		else if (col.gameObject.name == "BottelPoint")
+		else if (col.name == "BottelPoint")
 		{
 			Player.GetComponent<Animator>().SetBool("pouring", true);
 			BottelPoint.transform.GetChild(0).gameObject.SetActive(true);
 			BottelPoint.transform.GetChild(2).gameObject.SetActive(true);
 			BottelPoint.transform.GetChild(1).gameObject.SetActive(false);
-			Player.transform.SetPositionAndRotation(BottelPoint.transform.GetChild(3).transform.position, BottelPoint.transform.GetChild(3).transform.rotation);
+			Player.transform.SetPositionAndRotation(BottelPoint.transform.GetChild(3).position, BottelPoint.transform.GetChild(3).rotation);
 			AchivmentPanel.SetActive(true);
 			Invoke(nameof(AchivmentPanlOff), 5);
 			// pourig ends the pour after 5 seconds and brings out the pizza making station.
@@ -1048,7 +1048,7 @@ public class GameManager : MonoBehaviour {
 		}
 
 
-		else if (col.gameObject.name == "PizzaMaking")
+		else if (col.name == "PizzaMaking")
 		{
 			Player.GetComponent<Animator>().SetBool("making", true);
 			PizzaMaking.transform.GetChild(0).gameObject.SetActive(true);
@@ -1057,7 +1057,7 @@ public class GameManager : MonoBehaviour {
 
 			AchivmentPanel.SetActive(true);
 			Invoke(nameof(AchivmentPanlOff), 5);
-			Player.transform.SetPositionAndRotation(PizzaMaking.transform.GetChild(1).transform.position, PizzaMaking.transform.GetChild(1).transform.rotation);
+			Player.transform.SetPositionAndRotation(PizzaMaking.transform.GetChild(1).position, PizzaMaking.transform.GetChild(1).rotation);
 			PLayerCntOff();
 			PlayerCam.SetActive(false);
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
@@ -1066,7 +1066,7 @@ public class GameManager : MonoBehaviour {
 			// brings out the pizza to bake.
 			Invoke("makingpizzaAni", 7);
 		}
-		else if (col.gameObject.name == "BakePizza")
+		else if (col.name == "BakePizza")
 		{
 			BakePizza.SetActive(false);
 			PizzaInHand.SetActive(true);
@@ -1076,7 +1076,7 @@ public class GameManager : MonoBehaviour {
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
 			Invoke("tipoff", 3);
 		}
-		else if (col.gameObject.name == "BakePoint")
+		else if (col.name == "BakePoint")
 		{
 			PizzaInHand.SetActive(false);
 			OvenWalaPizza.SetActive(true);
@@ -1093,12 +1093,12 @@ public class GameManager : MonoBehaviour {
 
 
 		//Rice
-		else if (col.gameObject.name == "Rice")
+		else if (col.name == "Rice")
 		{
 			RicePoint();
 			sellItemsBtn.SetActive(false);
 		}
-		else if (col.gameObject.name == "VegPoint")
+		else if (col.name == "VegPoint")
 		{
 			VegitablePoint.GetComponent<Collider>().enabled = false;
 			ActionBtn.SetActive(false);
@@ -1112,7 +1112,7 @@ public class GameManager : MonoBehaviour {
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
 			Invoke("tipoff", 3);
 		}
-		else if (col.gameObject.name == "SaltPoint")
+		else if (col.name == "SaltPoint")
 		{
 			SaltPoint.GetComponent<Collider>().enabled = false;
 			ActionBtn.SetActive(false);
@@ -1130,7 +1130,7 @@ public class GameManager : MonoBehaviour {
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
 			Invoke("tipoff", 3);
 		}
-		else if (col.gameObject.name == "RiceBottel")
+		else if (col.name == "RiceBottel")
 		{
 			Player.GetComponent<Animator>().SetBool("Interact", true);
 			Invoke(nameof(UseItem), 1);
@@ -1141,14 +1141,14 @@ public class GameManager : MonoBehaviour {
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
 			Invoke("tipoff", 3);
 		}
-		else if (col.gameObject.name == "RiceBottelPoint")
+		else if (col.name == "RiceBottelPoint")
 		{
 			Player.GetComponent<Animator>().SetBool("pouring", true);
 			RiceBottlePoint.transform.GetChild(0).gameObject.SetActive(true);
 			RiceBottlePoint.transform.GetChild(2).gameObject.SetActive(true);
 			RiceBottlePoint.transform.GetChild(1).gameObject.SetActive(false);
 
-			Player.transform.SetPositionAndRotation(RiceBottlePoint.transform.GetChild(3).transform.position, RiceBottlePoint.transform.GetChild(3).transform.rotation);
+			Player.transform.SetPositionAndRotation(RiceBottlePoint.transform.GetChild(3).position, RiceBottlePoint.transform.GetChild(3).rotation);
 			AchivmentPanel.SetActive(true);
 			Invoke(nameof(AchivmentPanlOff), 5);
 			// PouringSalt ends the rice pour after 5 seconds and brings out the lid.
@@ -1158,7 +1158,7 @@ public class GameManager : MonoBehaviour {
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
 			Invoke("tipoff", 3);
 		}
-		else if (col.gameObject.name == "dhkan")
+		else if (col.name == "dhkan")
 		{
 			Dhkan.SetActive(false);
 			DhkanInHand.SetActive(true);
@@ -1167,7 +1167,7 @@ public class GameManager : MonoBehaviour {
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
 			Invoke("tipoff", 3);
 		}
-		else if (col.gameObject.name == "DhaknaPoint")
+		else if (col.name == "DhaknaPoint")
 		{
 			Player.GetComponent<Animator>().SetBool("Holding", false);
 			DhkanInHand.SetActive(false);
@@ -1185,7 +1185,7 @@ public class GameManager : MonoBehaviour {
 
 		//Pasta
 
-		else if (col.gameObject.name == "PastaBoilChicken")
+		else if (col.name == "PastaBoilChicken")
 		{
 			PastaChickenBoil.GetComponent<Collider>().enabled = false;
 			ActionBtn.SetActive(false);
@@ -1202,7 +1202,7 @@ public class GameManager : MonoBehaviour {
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
 			Invoke("tipoff", 3);
 		}
-		else if (col.gameObject.name == "pasta")
+		else if (col.name == "pasta")
 		{
 			PastaPoint();
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
@@ -1213,7 +1213,7 @@ public class GameManager : MonoBehaviour {
 
 
 		}
-		else if (col.gameObject.name == "PastaBottel")
+		else if (col.name == "PastaBottel")
 		{
 			Player.GetComponent<Animator>().SetBool("Interact", true);
 			Invoke(nameof(UseItem), 1);
@@ -1224,13 +1224,13 @@ public class GameManager : MonoBehaviour {
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
 			Invoke("tipoff", 3);
 		}
-		else if (col.gameObject.name == "PastaBottelPoint")
+		else if (col.name == "PastaBottelPoint")
 		{
 			Player.GetComponent<Animator>().SetBool("pouring", true);
 			PastaBottelPoint.transform.GetChild(0).gameObject.SetActive(true);
 			PastaBottelPoint.transform.GetChild(2).gameObject.SetActive(true);
 			PastaBottelPoint.transform.GetChild(1).gameObject.SetActive(false);
-			Player.transform.SetPositionAndRotation(PastaBottelPoint.transform.GetChild(3).transform.position, PastaBottelPoint.transform.GetChild(3).transform.rotation);
+			Player.transform.SetPositionAndRotation(PastaBottelPoint.transform.GetChild(3).position, PastaBottelPoint.transform.GetChild(3).rotation);
 			AchivmentPanel.SetActive(true);
 			Invoke(nameof(AchivmentPanlOff), 5);
 			// PastaSalt ends the pasta pour after 5 seconds and brings out the salt.
@@ -1243,7 +1243,7 @@ public class GameManager : MonoBehaviour {
 
 
 		}
-		else if (col.gameObject.name == "salt")
+		else if (col.name == "salt")
 		{
 			Player.GetComponent<Animator>().SetBool("Interact", true);
 			Invoke(nameof(UseItem), 1);
@@ -1254,14 +1254,14 @@ public class GameManager : MonoBehaviour {
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
 			Invoke("tipoff", 3);
 		}
-		else if (col.gameObject.name == "PastaSaltPoint")
+		else if (col.name == "PastaSaltPoint")
 		{
 			PastaSaltPoint.GetComponent<Collider>().enabled = false;
 			ActionBtn.SetActive(false);
 			PastaSaltPoint.transform.GetChild(0).gameObject.SetActive(true);
 			PastaSaltPoint.transform.GetChild(1).gameObject.SetActive(false);
 			PastaSaltPoint.transform.GetChild(2).gameObject.SetActive(true);
-			Player.transform.SetPositionAndRotation(PastaSaltPoint.transform.GetChild(3).transform.position, PastaSaltPoint.transform.GetChild(3).transform.rotation);
+			Player.transform.SetPositionAndRotation(PastaSaltPoint.transform.GetChild(3).position, PastaSaltPoint.transform.GetChild(3).rotation);
 			AchivmentPanel.SetActive(true);
 			Invoke(nameof(AchivmentPanlOff), 5);
 			PLayerCntOff();
@@ -1272,7 +1272,7 @@ public class GameManager : MonoBehaviour {
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
 			Invoke("tipoff", 3);
 		}
-		else if (col.gameObject.name == "tast")
+		else if (col.name == "tast")
 		{
 
 			PastaComp = true;
@@ -1281,7 +1281,7 @@ public class GameManager : MonoBehaviour {
 			tast.transform.GetChild(0).gameObject.SetActive(true);
 			tast.transform.GetChild(1).gameObject.SetActive(false);
 			tast.transform.GetChild(2).gameObject.SetActive(true);
-			Player.transform.SetPositionAndRotation(tast.transform.GetChild(3).transform.position, tast.transform.GetChild(3).transform.rotation);
+			Player.transform.SetPositionAndRotation(tast.transform.GetChild(3).position, tast.transform.GetChild(3).rotation);
 			Chamcha.SetActive(true);
 			AchivmentPanel.SetActive(true);
 			Invoke(nameof(AchivmentPanlOff), 5);
@@ -1312,20 +1312,20 @@ public class GameManager : MonoBehaviour {
 
 		}
 
-		else if (col.gameObject.name == "PizzaReady")
+		else if (col.name == "PizzaReady")
 		{
 			// The pizza pickup also hides the sell button. The pasta and rice pickups leave it
 			// alone.
 			sellItemsBtn.SetActive(false);
-			col.gameObject.SetActive(false);
+			col.SetActive(false);
 			PizzainHand.SetActive(true);
 			Player.GetComponent<Animator>().SetBool("Holding", true);
 			PizzaTrail.SetActive(true);
 			StartObjective.text = "Put food boxes in Truck";
 		}
-		else if (col.gameObject.name == "PastaReady")
+		else if (col.name == "PastaReady")
 		{
-			col.gameObject.SetActive(false);
+			col.SetActive(false);
 			PastaInHand.SetActive(true);
 			Player.GetComponent<Animator>().SetBool("Holding", true);
 			PastaTrail.SetActive(true);
@@ -1333,17 +1333,17 @@ public class GameManager : MonoBehaviour {
 
 
 		}
-		else if (col.gameObject.name == "RiceReady")
+		else if (col.name == "RiceReady")
 		{
-			col.gameObject.SetActive(false);
+			col.SetActive(false);
 			RiceInHand.SetActive(true);
 			Player.GetComponent<Animator>().SetBool("Holding", true);
 			RiceTrail.SetActive(true);
 			StartObjective.text = "Put Rice in Truck";
 		}
-		else if (col.gameObject.name == "door")
+		else if (col.name == "door")
 		{
-			col.gameObject.GetComponent<Animator>().enabled = true;
+			col.GetComponent<Animator>().enabled = true;
 		}
 
 
@@ -1660,7 +1660,7 @@ public class GameManager : MonoBehaviour {
 			Chicken = true;
 			ChickenCount++;
 			ChickenT.text = ChickenCount.ToString() + "X";
-			Stash.transform.GetChild(0).gameObject.GetComponent<Collider>().enabled = true;
+			Stash.transform.GetChild(0).GetComponent<Collider>().enabled = true;
 			StartCoroutine(addCash(100));
 			PlayerPrefs.SetInt("chicken", ChickenCount);
 		}
@@ -1696,8 +1696,8 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	public void TruckBkBtn()
 	{
-		Truck.transform.GetChild(0).gameObject.GetComponent<Animator>().SetBool("open", false);
-		Truck.transform.GetChild(0).gameObject.GetComponent<Animator>().SetBool("close", true);
+		Truck.transform.GetChild(0).GetComponent<Animator>().SetBool("open", false);
+		Truck.transform.GetChild(0).GetComponent<Animator>().SetBool("close", true);
 		sellItemPanel.SetActive(false);
 		Truck.GetComponent<Rigidbody>().isKinematic = false;
 		KicthenBackPoint.SetActive(true);
@@ -1725,8 +1725,8 @@ public class GameManager : MonoBehaviour {
 		// example, customer 1 has child 1 hidden in both its order group and its held group.
 		for (int i = 0; i <= 2; i++)
 		{
-			ParkRandomPPl[i].transform.GetChild(0).transform.GetChild(i).gameObject.SetActive(false);
-			ParkRandomPPl[i].transform.GetChild(1).transform.GetChild(i).gameObject.SetActive(false);
+			ParkRandomPPl[i].transform.GetChild(0).GetChild(i).gameObject.SetActive(false);
+			ParkRandomPPl[i].transform.GetChild(1).GetChild(i).gameObject.SetActive(false);
 		}
 		// Shows the return indicator for the sale point chosen in sellBTn (0, 1 or 2).
 		if (randomPPlnbr == 0)
@@ -1748,7 +1748,7 @@ public class GameManager : MonoBehaviour {
 	public void TrucKBackPos()
 	{
 		// Child 10 of each sale point is the pose the truck is put back to.
-		Truck.transform.SetPositionAndRotation(SalePointsOye[randomPPlnbr].transform.GetChild(10).transform.position, SalePointsOye[randomPPlnbr].transform.GetChild(10).transform.rotation);
+		Truck.transform.SetPositionAndRotation(SalePointsOye[randomPPlnbr].transform.GetChild(10).position, SalePointsOye[randomPPlnbr].transform.GetChild(10).rotation);
 		SalePointsOye[0].transform.GetChild(1).gameObject.SetActive(false);
 		FadePanel.SetActive(true);
 		Invoke(nameof(fade), 2);
@@ -1768,7 +1768,7 @@ public class GameManager : MonoBehaviour {
 			Salt = true;
 			SaltCount++;
 			SaltT.text = SaltCount.ToString() + "X";
-			Stash.transform.GetChild(1).gameObject.GetComponent<Collider>().enabled = true;
+			Stash.transform.GetChild(1).GetComponent<Collider>().enabled = true;
 			StartCoroutine(addCash(15));
 			PlayerPrefs.SetInt("salt", SaltCount);
 		}
@@ -1792,7 +1792,7 @@ public class GameManager : MonoBehaviour {
 			Olive = true;
 			OliveCount++;
 			OliveT.text = OliveCount.ToString() + "X";
-			Stash.transform.GetChild(2).gameObject.GetComponent<Collider>().enabled = true;
+			Stash.transform.GetChild(2).GetComponent<Collider>().enabled = true;
 			StartCoroutine(addCash(25));
 			PlayerPrefs.SetInt("olive", OliveCount);
 		}
@@ -1816,7 +1816,7 @@ public class GameManager : MonoBehaviour {
 			Chilly = true;
 			ChillyCount++;
 			ChillyT.text = ChillyCount.ToString() + "X";
-			Stash.transform.GetChild(3).gameObject.GetComponent<Collider>().enabled = true;
+			Stash.transform.GetChild(3).GetComponent<Collider>().enabled = true;
 			StartCoroutine(addCash(25));
 			PlayerPrefs.SetInt("chilly", ChillyCount);
 		}
@@ -1841,7 +1841,7 @@ public class GameManager : MonoBehaviour {
 			Chese = true;
 			CheseCount++;
 			CheseT.text = CheseCount.ToString() + "X";
-			Stash.transform.GetChild(4).gameObject.GetComponent<Collider>().enabled = true;
+			Stash.transform.GetChild(4).GetComponent<Collider>().enabled = true;
 			StartCoroutine(addCash(75));
 			PlayerPrefs.SetInt("chese", CheseCount);
 		}
@@ -1868,7 +1868,7 @@ public class GameManager : MonoBehaviour {
 			Rice = true;
 			RiceCount++;
 			RiceT.text = RiceCount.ToString() + "X";
-			Stash.transform.GetChild(6).gameObject.GetComponent<Collider>().enabled = true;
+			Stash.transform.GetChild(6).GetComponent<Collider>().enabled = true;
 			StartCoroutine(addCash(150));
 			PlayerPrefs.SetInt("rice", RiceCount);
 		}
@@ -1892,7 +1892,7 @@ public class GameManager : MonoBehaviour {
 			Onion = true;
 			OnionCount++;
 			OnionT.text = OnionCount.ToString() + "X";
-			Stash.transform.GetChild(5).gameObject.GetComponent<Collider>().enabled = true;
+			Stash.transform.GetChild(5).GetComponent<Collider>().enabled = true;
 			StartCoroutine(addCash(40));
 			PlayerPrefs.SetInt("onion", OnionCount);
 		}
@@ -1918,7 +1918,7 @@ public class GameManager : MonoBehaviour {
 			Noodles = true;
 			NoodlesCount++;
 			NoodlesT.text = NoodlesCount.ToString() + "X";
-			Stash.transform.GetChild(7).gameObject.GetComponent<Collider>().enabled = true;
+			Stash.transform.GetChild(7).GetComponent<Collider>().enabled = true;
 			StartCoroutine(addCash(125));
 			PlayerPrefs.SetInt("noodles", NoodlesCount);
 		}
@@ -1943,7 +1943,7 @@ public class GameManager : MonoBehaviour {
 			Pasta = true;
 			PastaCount++;
 			PastaT.text = PastaCount.ToString() + "X";
-			Stash.transform.GetChild(8).gameObject.GetComponent<Collider>().enabled = true;
+			Stash.transform.GetChild(8).GetComponent<Collider>().enabled = true;
 			StartCoroutine(addCash(85));
 			PlayerPrefs.SetInt("pasta", PastaCount);
 		}
@@ -2392,22 +2392,22 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	public void cutting_()
 	{
-		if (col.gameObject.name == "OlivePoint")
+		if (col.name == "OlivePoint")
 		{
 			Player.GetComponent<Animator>().SetBool("cutting", true);
 			cutting = true;
 		}
-		else if (col.gameObject.name == "BoilChicken")
+		else if (col.name == "BoilChicken")
 		{
 			Player.GetComponent<Animator>().SetBool("cook", true);
 			cooking = true;
 		}
-		else if (col.gameObject.name == "VegPoint")
+		else if (col.name == "VegPoint")
 		{
 			Player.GetComponent<Animator>().SetBool("cutting", true);
 			cut = true;
 		}
-		else if (col.gameObject.name == "PastaBoilChicken")
+		else if (col.name == "PastaBoilChicken")
 		{
 			Player.GetComponent<Animator>().SetBool("cook", true);
 			Boil = true;
@@ -2421,23 +2421,23 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	public void Notcutting_()
 	{
-		if (col.gameObject.name == "OlivePoint")
+		if (col.name == "OlivePoint")
 		{
 			Player.GetComponent<Animator>().SetBool("cutting", false);
 			cutting = false;
 		}
-		else if (col.gameObject.name == "BoilChicken")
+		else if (col.name == "BoilChicken")
 		{
 			Player.GetComponent<Animator>().SetBool("cook", false);
 			cooking = false;
 		}
-		else if (col.gameObject.name == "VegPoint")
+		else if (col.name == "VegPoint")
 		{
 			Player.GetComponent<Animator>().SetBool("cutting", false);
 			cut = false;
 		}
 
-		else if (col.gameObject.name == "PastaBoilChicken")
+		else if (col.name == "PastaBoilChicken")
 		{
 			Player.GetComponent<Animator>().SetBool("cook", false);
 			Boil = false;
@@ -2608,9 +2608,9 @@ public class GameManager : MonoBehaviour {
 
 			ParkRandomPPl[TruckConditioner.instance.randomnbr].transform.GetChild(0).GetChild(AIConditioner.instance.thing).gameObject.SetActive(false);
 			instance.SalePointsOye[instance.randomPPlnbr].transform.GetChild(9).gameObject.SetActive(true);
-			instance.Truck.transform.GetChild(1).gameObject.GetComponent<Animator>().SetBool("no", true);
+			instance.Truck.transform.GetChild(1).GetComponent<Animator>().SetBool("no", true);
 			Invoke("no", 3);
-			ParkRandomPPl[TruckConditioner.instance.randomnbr].GetComponent<AICharacterControl>().target = SalePointsOye[randomPPlnbr].transform.GetChild(9).transform;
+			ParkRandomPPl[TruckConditioner.instance.randomnbr].GetComponent<AICharacterControl>().target = SalePointsOye[randomPPlnbr].transform.GetChild(9);
 			PizzaSellBtn.SetActive(false);
 			PastaSellBtn.SetActive(false);
 			RiceSellBtn.SetActive(false);
@@ -2704,9 +2704,9 @@ public class GameManager : MonoBehaviour {
 			TipPanel.GetComponent<Animator>().SetBool("tipup", true);
 			Invoke("tipoff", 3);
 			StartObjective.text = "  Not enough pasta go and make in kicthen! !";
-			instance.Truck.transform.GetChild(1).gameObject.GetComponent<Animator>().SetBool("no", true);
+			instance.Truck.transform.GetChild(1).GetComponent<Animator>().SetBool("no", true);
 			Invoke("no", 3);
-			ParkRandomPPl[TruckConditioner.instance.randomnbr].GetComponent<AICharacterControl>().target = SalePointsOye[randomPPlnbr].transform.GetChild(9).transform;
+			ParkRandomPPl[TruckConditioner.instance.randomnbr].GetComponent<AICharacterControl>().target = SalePointsOye[randomPPlnbr].transform.GetChild(9);
 			instance.SalePointsOye[instance.randomPPlnbr].transform.GetChild(9).gameObject.SetActive(true);
 			PizzaSellBtn.SetActive(false);
 			PastaSellBtn.SetActive(false);
@@ -2787,9 +2787,9 @@ public class GameManager : MonoBehaviour {
 
 			ParkRandomPPl[TruckConditioner.instance.randomnbr].transform.GetChild(0).GetChild(AIConditioner.instance.thing).gameObject.SetActive(false);
 			instance.SalePointsOye[instance.randomPPlnbr].transform.GetChild(9).gameObject.SetActive(true);
-			instance.Truck.transform.GetChild(1).gameObject.GetComponent<Animator>().SetBool("no", true);
+			instance.Truck.transform.GetChild(1).GetComponent<Animator>().SetBool("no", true);
 			Invoke("no", 3);
-			ParkRandomPPl[TruckConditioner.instance.randomnbr].GetComponent<AICharacterControl>().target = SalePointsOye[randomPPlnbr].transform.GetChild(9).transform;
+			ParkRandomPPl[TruckConditioner.instance.randomnbr].GetComponent<AICharacterControl>().target = SalePointsOye[randomPPlnbr].transform.GetChild(9);
 			PizzaSellBtn.SetActive(false);
 			PastaSellBtn.SetActive(false);
 			RiceSellBtn.SetActive(false);
@@ -2841,7 +2841,7 @@ public class GameManager : MonoBehaviour {
 
 	void no()
 	{
-		instance.Truck.transform.GetChild(1).gameObject.GetComponent<Animator>().SetBool("no", false);
+		instance.Truck.transform.GetChild(1).GetComponent<Animator>().SetBool("no", false);
 
 	}
 
@@ -2862,7 +2862,7 @@ public class GameManager : MonoBehaviour {
 		ParkRandomPPl[TruckConditioner.instance.randomnbr].transform.GetChild(1).GetChild(AIConditioner.instance.thing).gameObject.SetActive(true);
 		instance.SalePointsOye[instance.randomPPlnbr].transform.GetChild(9).gameObject.SetActive(true);
 		Invoke("pesy", 2f);
-		ParkRandomPPl[TruckConditioner.instance.randomnbr].GetComponent<AICharacterControl>().target = SalePointsOye[randomPPlnbr].transform.GetChild(9).transform;
+		ParkRandomPPl[TruckConditioner.instance.randomnbr].GetComponent<AICharacterControl>().target = SalePointsOye[randomPPlnbr].transform.GetChild(9);
 		AIConditioner.instance.shopItems[AIConditioner.instance.thing].SetActive(false);
 
 	}

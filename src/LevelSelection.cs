@@ -30,7 +30,7 @@ public class LevelSelection : MonoBehaviour
 
     public void BackButton()
     {
-        loading.gameObject.SetActive(true);
+        loading.SetActive(true);
         StartCoroutine(LoadAsyncronously("Menu"));
     }
 
