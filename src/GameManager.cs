@@ -25,7 +25,7 @@ public class GameManager : MonoBehaviour {
 	public Image joy_Stick_Image;
 	public Image JOyStickInnerImage;
 	GameObject col;
-	TimelineController TimeLtlineController;
+	TimelineController timelineController;
 	public GameObject ActionBtn;
 	public GameObject GetOutCarBtn;
 	public bool incar;
@@ -314,7 +314,7 @@ public class GameManager : MonoBehaviour {
 		instance = this;
 
 		currentLevel = PlayerPrefs.GetInt("CurentLevel");
-		TimeLtlineController = GetComponent<TimelineController>();
+		timelineController = GetComponent<TimelineController>();
 
 		Enevirnment.SetActive(true);
 		StartObjective.text = "Follow the indicator and start cooking !";
@@ -334,8 +334,8 @@ public class GameManager : MonoBehaviour {
 		// The start cutscene plays on every load until guide() stores gg = 1.
 		if (PlayerPrefs.GetInt("gg") != 1)
 		{
-			TimeLtlineController.Cutscene = Cutscene.Start;
-			TimeLtlineController.Play();
+			timelineController.Cutscene = Cutscene.Start;
+			timelineController.Play();
 		}
 
 		rice = 0;
@@ -1650,7 +1650,7 @@ public class GameManager : MonoBehaviour {
 	public void PizzaChickenBtn()
 	{
 
-		// One chicken costs 100. The check reads saved cash, and addCash deducts the price over
+		// One chicken costs 100. The check reads saved cash, and spendCash deducts the price over
 		// the following frames.
 		if (PlayerPrefs.GetInt("cash") >= 100)
 		{
@@ -1661,7 +1661,7 @@ public class GameManager : MonoBehaviour {
 			ChickenCount++;
 			ChickenT.text = ChickenCount.ToString() + "X";
 			Stash.transform.GetChild(0).GetComponent<Collider>().enabled = true;
-			StartCoroutine(addCash(100));
+			StartCoroutine(spendCash(100));
 			PlayerPrefs.SetInt("chicken", ChickenCount);
 		}
 		else
@@ -1679,7 +1679,7 @@ public class GameManager : MonoBehaviour {
 	/// <summary>
 	/// Uses the trip's randomPPlnbr, so it must run before sellBTn picks a new sale point.
 	/// </summary>
-	void ppointCamOFF()
+	void salePointCamOff()
 	{
 		SalePointsOye[randomPPlnbr].transform.GetChild(1).gameObject.SetActive(false);
 	}
@@ -1701,7 +1701,7 @@ public class GameManager : MonoBehaviour {
 		sellItemPanel.SetActive(false);
 		Truck.GetComponent<Rigidbody>().isKinematic = false;
 		KicthenBackPoint.SetActive(true);
-		Invoke(nameof(ppointCamOFF), 3);
+		Invoke(nameof(salePointCamOff), 3);
 		// TrucKBackPos moves the truck and starts its fade at 2.5 seconds. The sale point camera
 		// goes off half a second later.
 		Invoke(nameof(TrucKBackPos), 2.5f);
@@ -1769,7 +1769,7 @@ public class GameManager : MonoBehaviour {
 			SaltCount++;
 			SaltT.text = SaltCount.ToString() + "X";
 			Stash.transform.GetChild(1).GetComponent<Collider>().enabled = true;
-			StartCoroutine(addCash(15));
+			StartCoroutine(spendCash(15));
 			PlayerPrefs.SetInt("salt", SaltCount);
 		}
 		else
@@ -1793,7 +1793,7 @@ public class GameManager : MonoBehaviour {
 			OliveCount++;
 			OliveT.text = OliveCount.ToString() + "X";
 			Stash.transform.GetChild(2).GetComponent<Collider>().enabled = true;
-			StartCoroutine(addCash(25));
+			StartCoroutine(spendCash(25));
 			PlayerPrefs.SetInt("olive", OliveCount);
 		}
 		else
@@ -1817,7 +1817,7 @@ public class GameManager : MonoBehaviour {
 			ChillyCount++;
 			ChillyT.text = ChillyCount.ToString() + "X";
 			Stash.transform.GetChild(3).GetComponent<Collider>().enabled = true;
-			StartCoroutine(addCash(25));
+			StartCoroutine(spendCash(25));
 			PlayerPrefs.SetInt("chilly", ChillyCount);
 		}
 		else
@@ -1842,7 +1842,7 @@ public class GameManager : MonoBehaviour {
 			CheseCount++;
 			CheseT.text = CheseCount.ToString() + "X";
 			Stash.transform.GetChild(4).GetComponent<Collider>().enabled = true;
-			StartCoroutine(addCash(75));
+			StartCoroutine(spendCash(75));
 			PlayerPrefs.SetInt("chese", CheseCount);
 		}
 		else
@@ -1869,7 +1869,7 @@ public class GameManager : MonoBehaviour {
 			RiceCount++;
 			RiceT.text = RiceCount.ToString() + "X";
 			Stash.transform.GetChild(6).GetComponent<Collider>().enabled = true;
-			StartCoroutine(addCash(150));
+			StartCoroutine(spendCash(150));
 			PlayerPrefs.SetInt("rice", RiceCount);
 		}
 		else
@@ -1893,7 +1893,7 @@ public class GameManager : MonoBehaviour {
 			OnionCount++;
 			OnionT.text = OnionCount.ToString() + "X";
 			Stash.transform.GetChild(5).GetComponent<Collider>().enabled = true;
-			StartCoroutine(addCash(40));
+			StartCoroutine(spendCash(40));
 			PlayerPrefs.SetInt("onion", OnionCount);
 		}
 		else
@@ -1919,7 +1919,7 @@ public class GameManager : MonoBehaviour {
 			NoodlesCount++;
 			NoodlesT.text = NoodlesCount.ToString() + "X";
 			Stash.transform.GetChild(7).GetComponent<Collider>().enabled = true;
-			StartCoroutine(addCash(125));
+			StartCoroutine(spendCash(125));
 			PlayerPrefs.SetInt("noodles", NoodlesCount);
 		}
 		else
@@ -1944,7 +1944,7 @@ public class GameManager : MonoBehaviour {
 			PastaCount++;
 			PastaT.text = PastaCount.ToString() + "X";
 			Stash.transform.GetChild(8).GetComponent<Collider>().enabled = true;
-			StartCoroutine(addCash(85));
+			StartCoroutine(spendCash(85));
 			PlayerPrefs.SetInt("pasta", PastaCount);
 		}
 		else
@@ -2144,7 +2144,7 @@ public class GameManager : MonoBehaviour {
 			RicePoint_.SetActive(false);
 			PizzaPoint_.SetActive(false);
 			// Hides the stash icons of ingredients that just reached 0.
-			check();
+			hideEmptyStashIcons();
 
 
 			//analytics
@@ -2164,7 +2164,7 @@ public class GameManager : MonoBehaviour {
 			print("You need ingrediants");
 			NotEnoughIngredintsPanel.SetActive(true);
 			// On a shortage, icons are re-shown for counts above 0. This path never hides any.
-			checkOye();
+			showStockedStashIcons();
 		}
 
 
@@ -2172,10 +2172,10 @@ public class GameManager : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// This mirrors check(): it shows icons for counts above 0 and leaves zero-count icons as they
-	/// are.
+	/// This mirrors hideEmptyStashIcons(): it shows icons for counts above 0 and leaves zero-count
+	/// icons as they are.
 	/// </summary>
-	void checkOye()
+	void showStockedStashIcons()
 	{
 
 		if (PlayerPrefs.GetInt("chicken") > 0)
@@ -2220,7 +2220,7 @@ public class GameManager : MonoBehaviour {
 	/// <summary>
 	/// Only an exact 0 hides an icon. A negative count would leave it shown.
 	/// </summary>
-	void check()
+	void hideEmptyStashIcons()
 	{
 		if (PlayerPrefs.GetInt("chicken") == 0)
 		{
@@ -2297,7 +2297,7 @@ public class GameManager : MonoBehaviour {
 
 			Knife.SetActive(true);
 			RicePoint_.SetActive(false);
-			check();
+			hideEmptyStashIcons();
 
 
 			//analytics
@@ -2317,7 +2317,7 @@ public class GameManager : MonoBehaviour {
 		{
 			print("You need ingrediants");
 			NotEnoughIngredintsPanel.SetActive(true);
-			checkOye();
+			showStockedStashIcons();
 		}
 
 
@@ -2358,7 +2358,7 @@ public class GameManager : MonoBehaviour {
 
 			Knife.SetActive(true);
 			RicePoint_.SetActive(false);
-			check();
+			hideEmptyStashIcons();
 
 
 			//analytics
@@ -2378,7 +2378,7 @@ public class GameManager : MonoBehaviour {
 		{
 			print("You need ingrediants");
 			NotEnoughIngredintsPanel.SetActive(true);
-			checkOye();
+			showStockedStashIcons();
 		}
 
 
@@ -2489,34 +2489,34 @@ public class GameManager : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Despite the name, this takes r away from the saved cash a few units per frame, so the
-	/// counter visibly ticks down. It reads the saved "cash" again before each step, so cash added
-	/// or taken meanwhile is kept. Example: r = 15 takes 5, then 5, then 1 five times, so cash
+	/// Takes amount away from the saved cash a few units per frame, so the counter visibly ticks
+	/// down. It reads the saved "cash" again before each step, so cash added
+	/// or taken meanwhile is kept. Example: amount = 15 takes 5, then 5, then 1 five times, so cash
 	/// drops by 15 over 7 frames.
 	/// </summary>
-	IEnumerator addCash(int r)
+	IEnumerator spendCash(int amount)
 	{
 
 
 		PlayerCash = PlayerPrefs.GetInt("cash");
 
-		while (r > 0)
+		while (amount > 0)
 		{
 			// Yielding before the first step means nothing is deducted in the frame of the
 			// purchase. The buy button has already passed its cash check by then.
 			yield return null;
 			PlayerCash = PlayerPrefs.GetInt("cash");
 			// Steps of 5 happen only while more than 5 remain. The last 5 units or fewer always go
-			// one per frame, so r lands exactly on 0 and never below.
-			if (r > 5)
+			// one per frame, so amount lands exactly on 0 and never below.
+			if (amount > 5)
 			{
 				PlayerCash -= 5;
-				r -= 5;
+				amount -= 5;
 			}
 			else
 			{
 				PlayerCash--;
-				r--;
+				amount--;
 
 			}
 			PlayerPrefs.SetInt("cash", PlayerCash);
@@ -2874,9 +2874,9 @@ public class GameManager : MonoBehaviour {
 
 
 
-	IEnumerator LoadAsyncronously(string a)
+	IEnumerator LoadAsyncronously(string sceneName)
 	{
-		AsyncOperation operation = SceneManager.LoadSceneAsync(a);
+		AsyncOperation operation = SceneManager.LoadSceneAsync(sceneName);
 		while (!operation.isDone)
 		{
 
