@@ -53,9 +53,7 @@ public class LevelSelection : MonoBehaviour
             float progress = Mathf.Clamp01(operation.progress / 0.9f);
             slider.value = progress;
 
-            float temp = progress * 100;
-
-            LoadingText.text = temp.ToString("00") + "%";
+            LoadingText.text = (progress * 100).ToString("00") + "%";
 
             yield return null;
         }

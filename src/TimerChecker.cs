@@ -34,10 +34,9 @@ public class TimerChecker : MonoBehaviour
                 currentDate = System.DateTime.Now;
                 print("currentDate: " + currentDate);
 
-                long temp = Convert.ToInt64(PlayerPrefs.GetString("Timer"));
                 // The saved string is a DateTime.ToBinary value written each frame in Update, so
                 // it marks the last frame the timer ran.
-                System.DateTime oldDate = System.DateTime.FromBinary(temp);
+                System.DateTime oldDate = System.DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("Timer")));
                 print("oldDate: " + oldDate);
 
                 System.TimeSpan difference = currentDate.Subtract(oldDate);
