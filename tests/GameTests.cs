@@ -60,7 +60,7 @@ public class GameTests : SceneTest
     {
         Start();
         Click("PizzaSaltBtn");
-        var seen = new[] { PlayerPrefs.GetInt("cash") }.Concat(Enumerable.Range(0, 8).Select(_ => { Wait(1f / 60); return PlayerPrefs.GetInt("cash"); }));
+        var seen = new[] { PlayerPrefs.GetInt("cash") }.Concat(Enumerable.Range(0, 8).Select(_ => { Wait(1f / Engine.FramesPerSecond); return PlayerPrefs.GetInt("cash"); }));
         Assert.Equal(new[] { 345, 340, 339, 338, 337, 336, 335, 335, 335 }, seen);
         Assert.Equal("335$", Label("CashText"));
     }
@@ -395,7 +395,7 @@ public class GameTests : SceneTest
         Assert.Equal("33%", Label("ProgressText"));
         Wait(1f / 30);
         Assert.Equal("100%", Label("ProgressText"));
-        Wait(1f / 60);
+        Wait(1f / Engine.FramesPerSecond);
         Assert.Equal("menu", Engine.LoadedScene);
 
         Start();

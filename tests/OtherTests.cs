@@ -37,7 +37,7 @@ public class OtherTests : SceneTest
 
         Start();
         Assert.True(Shown("TimerCanvas"));
-        Assert.Equal(180, Timer.remaningTime, 0);
+        Assert.Equal(Timer.Timer, Timer.remaningTime, 0);
     }
 
     [Fact]
@@ -61,7 +61,7 @@ public class OtherTests : SceneTest
         Assert.Equal(0, PlayerPrefs.GetFloat("RemaningTime"));
         Assert.False(Shown("TimerCanvas"));
         Start();
-        Assert.Equal(180, Timer.remaningTime, 0);
+        Assert.Equal(Timer.Timer, Timer.remaningTime, 0);
     }
 
     [Fact]
@@ -105,7 +105,7 @@ public class OtherTests : SceneTest
     {
         Start();
         Game.Player.transform.position = new Vector3(3, 0, 4);
-        Wait(1f / 60);
+        Wait(1f / Engine.FramesPerSecond);
         var camera = Game.PlayerCam.transform;
         Assert.Equal(Quaternion.LookRotation(new Vector3(3, -5, 14)), camera.rotation);
     }

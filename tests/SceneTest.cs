@@ -32,7 +32,7 @@ public abstract class SceneTest
     protected static void Start(string scene = "Game")
     {
         Assert.True(Scenes.Build(scene));
-        Wait(1f / 60);
+        Wait(1f / Engine.FramesPerSecond);
     }
 
     protected static GameObject Find(string name) => Scenes.Find(name);
@@ -40,13 +40,13 @@ public abstract class SceneTest
     protected static void Click(string method, object argument = null, string target = "GameManager")
     {
         Find(target).SendMessage(method, argument);
-        Wait(1f / 60);
+        Wait(1f / Engine.FramesPerSecond);
     }
 
     protected static void Touch(string target, string other)
     {
         Scenes.Touch(Find(target), Find(other));
-        Wait(1f / 60);
+        Wait(1f / Engine.FramesPerSecond);
     }
 
     protected static void Wait(float seconds) => Engine.Run(seconds);
